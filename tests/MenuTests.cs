@@ -34,11 +34,13 @@ public class MenuTests
 		Do("tap Play");
 		Do("frames 10");
 		Do("tap Play");
+		Do("tap Share");
 		Do("frames 10");
 		Assert.False(Loaded("Player"));
 		Do("frames 60");
 		Assert.True(Loaded("Player"));
 		Assert.Single(output.ToString().Split('\n'), l => l.Contains("initAndStartSession"));
+		Assert.DoesNotContain("Bridge.Share", output.ToString());
 	}
 
 	[Fact]
