@@ -214,16 +214,22 @@ public class GameTests
 		Assert.Equal(new[] { "ACHIEVEMENT_ID_TOTAL_SCORE_5", "ACHIEVEMENT_ID_TOTAL_SCORE_10", "ACHIEVEMENT_ID_DRIBBLES_1", "ACHIEVEMENT_ID_DRIBBLES_5" }, reported);
 	}
 
-	[Fact]
-	public void G9_TackleEndsTheGameKeepsTheBeatenBestScoreAndTheMenuShowsIt()
+	// A game with two points, ended by a defender in the player's way.
+	static void TackledWithTwoPoints(int best)
 	{
 		Start();
-		PlayerPrefs.SetInt("High Score 2", 1);
+		PlayerPrefs.SetInt("High Score 2", best);
 		Load("Scene1");
 		Tracker.addScore(8);
 		Defender(0, 1.5f);
 		Do("frames 20");
 		Assert.True(Find<PlayerScript>("Player").IsGameOver());
+	}
+
+	[Fact]
+	public void G9_TackleEndsTheGameKeepsTheBeatenBestScoreAndTheMenuShowsIt()
+	{
+		TackledWithTwoPoints(1);
 		Assert.Equal(Vector2.zero, Find<Rigidbody2D>("Player").velocity);
 		Assert.Equal(2, PlayerPrefs.GetInt("High Score 2", 0));
 		Tracker.addScore(4);
@@ -236,13 +242,7 @@ public class GameTests
 	[Fact]
 	public void BestScoreIsNotLoweredByAWorseGame()
 	{
-		Start();
-		PlayerPrefs.SetInt("High Score 2", 5);
-		Load("Scene1");
-		Tracker.addScore(8);
-		Defender(0, 1.5f);
-		Do("frames 20");
-		Assert.True(Find<PlayerScript>("Player").IsGameOver());
+		TackledWithTwoPoints(5);
 		Assert.Equal(5, PlayerPrefs.GetInt("High Score 2", 0));
 	}
 
