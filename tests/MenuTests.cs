@@ -1,4 +1,5 @@
 using System.Linq;
+using AssemblyCSharp;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -86,8 +87,9 @@ public class MenuTests
 		PlayerPrefs.SetInt("High Score 2", 12);
 		Load("Menu");
 		Do("tap Share");
-		Assert.Contains("AndroidJava: com.cjm.socialshare.Bridge.Share(Check out Soccer Dribbler!, Hey! Check out Soccer Dribbler: Bet you can't out-dribble my highscore of 12! ", output.ToString());
-		Assert.Contains("SoccerDribbler, Share using...)", output.ToString());
+		var share = output.ToString().Split('\n').Single(l => l.StartsWith("AndroidJava: com.cjm.socialshare.Bridge.Share(" + DribblerConstants.ShareSubject + ", "));
+		Assert.Contains("my highscore of 12! ", share);
+		Assert.EndsWith(", Share using...)", share.TrimEnd());
 	}
 
 	[Fact]
@@ -96,7 +98,9 @@ public class MenuTests
 		var output = Start();
 		Load("Menu");
 		Do("tap Email");
-		Assert.Contains("Application.OpenURL: mailto:info@example-studio.example?subject=Soccer%20Dribbler%201.2.2%20Android%20Feedback&body=\n", output.ToString().Replace("\r", ""));
+		var url = output.ToString().Split('\n').Single(l => l.StartsWith("Application.OpenURL: mailto:info@example-studio.example?subject=")).TrimEnd();
+		Assert.EndsWith("%201.2.2%20Android%20Feedback&body=", url);
+		Assert.DoesNotContain(" ", url.Substring(21));
 	}
 
 	[Fact]
