@@ -17,7 +17,10 @@ public class CameraControl : MonoBehaviour
         {
             GameObject player = GameObject.FindGameObjectWithTag("Player");
             if (player)
+            {
                 followTransform = player.transform;
+                yDiff = followTransform.position.y - this.transform.position.y;
+            }
         }
 
         if (!followTransform)
@@ -25,8 +28,7 @@ public class CameraControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Awake runs before Start, so yDiff is only set for an inspector-assigned target; a target
-    /// found by tag leaves it 0.
+    /// Sets yDiff for an inspector-assigned target; Start sets it for a target found by tag.
     /// </summary>
     void Awake()
     {

@@ -50,6 +50,7 @@ public class CloseCallScript : MonoBehaviour
 				 * So just skip showing the text if it was already show in x seconds */
 				if (gameTime - lastTextShown <= delayBetweenTextShownInSeconds || playerScript.IsGameOver())
 				{
+					_scoreTracker.addCloseDribble();
 					closeCall = false;
 					return;
 				}

@@ -125,7 +125,7 @@ public class ScrollingScript : MonoBehaviour
 								// the result is 0 to 3.
 								var LaneNumberToExclude = UnityEngine.Random.Range(0, NumberOfLanes);
 								var defenderYMax = float.MinValue;
-								for (int x = 0; x <= NumberOfLanes; x++) {
+								for (int x = 0; x < NumberOfLanes; x++) {
 									if (x == LaneNumberToExclude) {
 										continue;
 									}

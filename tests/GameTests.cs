@@ -84,8 +84,8 @@ public class GameTests
 		foreach (var row in rows)
 		{
 			var lanes = row.Select(o => (int)Math.Round((o.transform.position.x + 2.7f) / 1.35f)).ToList();
-			Assert.Equal(4, lanes.Distinct().Count());
-			Assert.Contains(4, lanes);
+			Assert.Equal(3, lanes.Distinct().Count());
+			Assert.DoesNotContain(4, lanes);
 			Assert.All(row, o => Assert.InRange(o.transform.position.x, -edge, edge));
 		}
 		Camera.main.transform.position = new Vector3(0, 40, -10);
@@ -155,7 +155,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void CloseDribblesWithinHalfASecondCountOnceAndCalloutsGoInTurn()
+	public void CloseDribblesWithinHalfASecondAllCountButShowOneCalloutAndCalloutsGoInTurn()
 	{
 		Start();
 		Load("Scene1");
@@ -163,7 +163,9 @@ public class GameTests
 		Defender(-0.7f, 2.5f, standing: true);
 		Defender(0.7f, 6, standing: true);
 		Do("frames 130");
-		Assert.Equal(2, Tracker.getCloseDribbles());
+		Assert.Equal(3, Tracker.getCloseDribbles());
+		Assert.Equal(3, Tracker.getScore());
+		Assert.Equal(2, ShownTexts().Count(t => t.text.EndsWith("\n+1")));
 		Assert.Contains(ShownTexts(), t => t.text == "CLOSE\nDRIBBLE\n+1");
 		Assert.Contains(ShownTexts(), t => t.text == "SILKY\nFOOTWORK\n+1");
 	}
