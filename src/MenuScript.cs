@@ -3,6 +3,7 @@ using GooglePlayGames;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.SocialPlatforms.GameCenter;
 using BugSenseMiniJSON;
+using AssemblyCSharp;
 
 public class MenuScript : MonoBehaviour
 {
@@ -160,7 +161,7 @@ public class MenuScript : MonoBehaviour
                   		  "Hey! Check out Soccer Dribbler: Bet you can't out-dribble my highscore of {0}! " +
                 		  "@ExampleGameStudio example-studio.example/apps/SoccerDribbler",
                   		  PlayerPrefs.GetInt("High Score 2", 0).ToString());
-						socialShareBridge.Call("Share", "Check out Soccer Dribbler!", scoreText, "Share using..." );
+						socialShareBridge.Call("Share", DribblerConstants.ShareSubject, scoreText, "Share using..." );
 					}
 					
 					else if( achievementsButton.HitTest(touch.position) )
@@ -190,7 +191,7 @@ public class MenuScript : MonoBehaviour
 					else if ( emailButton.HitTest(touch.position) )
 					{
 						string emailUrl = "info@example-studio.example";
-						string subjectUrl = MyEscapeURL(string.Format("Soccer Dribbler {0} Android Feedback", CurrentBundleVersion.version));
+						string subjectUrl = MyEscapeURL(string.Format(DribblerConstants.FeedbackEmailTitle, CurrentBundleVersion.version));
 						// An empty body still produces a valid mailto link.
 						string bodyUrl = MyEscapeURL(string.Empty);
 						Application.OpenURL("mailto:" + emailUrl + "?subject=" + subjectUrl + "&body=" + bodyUrl);
