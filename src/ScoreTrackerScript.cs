@@ -149,8 +149,8 @@ public class ScoreTrackerScript : MonoBehaviour {
 		if (_player.IsGameOver ()) {
 			return;
 		}
-		// Adds 4 raw units, which is one shown point while DefendersPerPoint is 4.
-		addScore (4);
+		// One shown point.
+		addScore (DefendersPerPoint);
 		closeDribbles++;
 		CheckDribbleAchievements ();
 	}
