@@ -83,12 +83,10 @@ public class SpawnScript : MonoBehaviour
             return newObj;
         }
 
-		int index = 0;
-
-        Transform t = _scrollingTextPool[index];
+        Transform t = _scrollingTextPool[0];
         t.guiText.enabled = true;
 
-        _scrollingTextPool.RemoveAt(index);
+        _scrollingTextPool.RemoveAt(0);
         t.transform.position = position;
 		t.guiText.material.color = color;
 		// Forces alpha to 1, since a reused text may come back faded.
