@@ -28,7 +28,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G1_OpeningSizesCameraFadesInStartsCrashReportingFillsPoolsAndPicksTheFont()
+	public void OpeningSizesCameraFadesInStartsCrashReportingFillsPoolsAndPicksTheFont()
 	{
 		var output = Start();
 		Load("Scene1");
@@ -47,7 +47,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G2_PlayerRunsUpSteersInsideTheViewAndTheCameraFollowsUpwardsOnly()
+	public void PlayerRunsUpSteersInsideTheViewAndTheCameraFollowsUpwardsOnly()
 	{
 		Start();
 		Load("Scene1");
@@ -71,7 +71,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G3_LowestSectionOutOfViewMovesOnTopAndFillsWithRowsOfDefenders()
+	public void LowestSectionOutOfViewMovesOnTopAndFillsWithRowsOfDefenders()
 	{
 		Start();
 		Load("Scene1");
@@ -110,7 +110,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G4_DefenderIdlesOffScreenChasesThePlayerFromBelowAndGoesBackToThePool()
+	public void DefenderIdlesOffScreenChasesThePlayerFromBelowAndGoesBackToThePool()
 	{
 		Start();
 		Load("Scene1");
@@ -131,7 +131,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G5_EachDefenderPassedCountsAndTheScoreShownIsAQuarter()
+	public void EachDefenderPassedCountsAndTheScoreShownIsAQuarter()
 	{
 		Start();
 		Load("Scene1");
@@ -143,7 +143,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G6_CloseDribbleShowsTheCalloutAndAddsAPoint()
+	public void CloseDribbleShowsTheCalloutAndAddsAPoint()
 	{
 		Start();
 		Load("Scene1");
@@ -171,7 +171,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G7_TextsScrollUpFadeAndGoBackToThePool()
+	public void TextsScrollUpFadeAndGoBackToThePool()
 	{
 		Start();
 		Load("Scene1");
@@ -186,7 +186,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G8_SignedInEachThresholdIsReportedToPlayGames()
+	public void SignedInEachThresholdIsReportedToPlayGames()
 	{
 		var output = Start();
 		PlayerPrefs.SetInt("High Score 2", 25);
@@ -229,7 +229,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G9_TackleEndsTheGameKeepsTheBeatenBestScoreAndTheMenuShowsIt()
+	public void TackleEndsTheGameKeepsTheBeatenBestScoreAndTheMenuShowsIt()
 	{
 		TackledWithTwoPoints(1);
 		Assert.Equal(Vector2.zero, Find<Rigidbody2D>("Player").velocity);

@@ -8,7 +8,7 @@ using static Play;
 public class MenuTests
 {
 	[Fact]
-	public void M1_OpeningShowsBestScoreSizesCameraSignsInAndFadesIn()
+	public void OpeningShowsBestScoreSizesCameraSignsInAndFadesIn()
 	{
 		var output = Start();
 		PlayerPrefs.SetInt("High Score 2", 7);
@@ -28,7 +28,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M2_PlayFadesOutThenLoadsTheGameOnce()
+	public void PlayFadesOutThenLoadsTheGameOnce()
 	{
 		var output = Start();
 		Load("Menu");
@@ -45,7 +45,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M3_SoundButtonFlipsTheKeptSettingAndTheGameShowsTheMatchingButton()
+	public void SoundButtonFlipsTheKeptSettingAndTheGameShowsTheMatchingButton()
 	{
 		Start();
 		Load("Menu");
@@ -61,7 +61,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M4_M5_LeaderboardAndAchievementsShowWhenSignedInAndNotWhenSignInFails()
+	public void LeaderboardAndAchievementsShowWhenSignedInAndNotWhenSignInFails()
 	{
 		var output = Start();
 		Load("Menu");
@@ -81,7 +81,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M6_ShareSendsTheBestScoreToTheShareBridge()
+	public void ShareSendsTheBestScoreToTheShareBridge()
 	{
 		var output = Start();
 		PlayerPrefs.SetInt("High Score 2", 12);
@@ -93,7 +93,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M7_FeedbackOpensTheMailLink()
+	public void FeedbackOpensTheMailLink()
 	{
 		var output = Start();
 		Load("Menu");
@@ -104,7 +104,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M8_RateShowsThePrompt()
+	public void RateShowsThePrompt()
 	{
 		var output = Start();
 		Load("Menu");
@@ -113,7 +113,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M9_BackKeyQuits()
+	public void BackKeyQuits()
 	{
 		var output = Start();
 		Load("Menu");

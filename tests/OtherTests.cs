@@ -7,7 +7,7 @@ using static Play;
 public class OtherTests
 {
 	[Fact]
-	public void L1_DamageLowersHitPoints()
+	public void DamageLowersHitPoints()
 	{
 		var health = new GameObject("Health").AddComponent<HealthScript>();
 		health.Damage(3);
@@ -15,7 +15,7 @@ public class OtherTests
 	}
 
 	[Fact]
-	public void L2_VerticalInputFollowsUpAndDown()
+	public void VerticalInputFollowsUpAndDown()
 	{
 		Start();
 		Load("Menu");
@@ -30,7 +30,7 @@ public class OtherTests
 	[Theory]
 	[InlineData(true, false)]
 	[InlineData(false, true)]
-	public void L3_TheEditorGetsTheClientWhoseSignInFails(bool editor, bool signedIn)
+	public void TheEditorGetsTheClientWhoseSignInFails(bool editor, bool signedIn)
 	{
 		Start(editor);
 		bool result = !signedIn;
