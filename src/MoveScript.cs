@@ -51,10 +51,10 @@ public class MoveScript : MonoBehaviour
 			else if (rand <= 100)
 			{
 				// Get the new direction just ahead of the player
-				var player = this.player.transform.position;
+				var aimPoint = player.transform.position;
 				// Aims one unit above the player.
-				player.y += 1;
-				var dif = player - this.transform.position;
+				aimPoint.y += 1;
+				var dif = aimPoint - this.transform.position;
 				var distance = dif.magnitude;
 				tackleDirection = dif / distance;
 			}
